@@ -4,7 +4,7 @@ using UnityEngine;
 /// Every field is static, so one copy is shared by all scripts and kept across scene loads until
 /// something reassigns it. Per-round counters carry over unless they are reset.
 /// </summary>
-public class LanguageDataConnector : Behaviour {
+public class LanguageDataConnector : MonoBehaviour {
 	
 	public static int 		dmg;
 	public static int 		levelNo = 0; 						// 0 if arcade mode selected, 1 to n in story mode

@@ -67,7 +67,7 @@ public class TouchControls : MonoBehaviour {
 
     void HandleMove()
     {
-        PlaySfx();
+        StartCoroutine(PlaySfx());
         var collider = pointer.GetComponent<BoxCollider>();
         collider.enabled = true;
         lineRenderer.SetVertexCount(i + 1);
