@@ -44,6 +44,7 @@ public static class Program {
 		Console.WriteLine($"levelType {LanguageDataConnector.levelType}, isArcade {LanguageDataConnector.isArcade}, storyMode {LanguageDataConnector.storyMode}, bombEnds {LanguageDataConnector.bombEnds}, loadLevelName {LanguageDataConnector.loadLevelName ?? "none"}");
 		Console.WriteLine($"spawnRate {LanguageDataConnector.spawnRate}, minFruits {LanguageDataConnector.minFruits}, maxFruits {LanguageDataConnector.maxFruits}, bombOn {LanguageDataConnector.bombOn}, chestOn {LanguageDataConnector.chestOn}");
 		Console.WriteLine($"timerOn {LanguageDataConnector.timerOn}, timerMode {LanguageDataConnector.timerMode}, levelCoins {LanguageDataConnector.levelCoins}, starCoins {LanguageDataConnector.starCoins}");
+		Console.WriteLine($"oneStar {LanguageDataConnector.oneStar}, twoStars {LanguageDataConnector.twoStars}, threeStars {LanguageDataConnector.threeStars}, powerMod {LanguageDataConnector.powerMod}, xPower {LanguageDataConnector.xPower}");
 		if(LanguageDataConnector.fruits == null) {
 			Console.WriteLine("fruits none");
 		} else {

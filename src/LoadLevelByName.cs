@@ -58,6 +58,11 @@ public class LoadLevelByName : MonoBehaviour {
         LanguageDataConnector.storyMode = false;
         LanguageDataConnector.minFruits = levelParams.minSpawn;
         LanguageDataConnector.maxFruits = levelParams.maxSpawn;
+        LanguageDataConnector.oneStar = levelParams.oneStar;
+        LanguageDataConnector.twoStars = levelParams.twoStars;
+        LanguageDataConnector.threeStars = levelParams.threeStars;
+        LanguageDataConnector.powerMod = levelParams.powerMod;
+        LanguageDataConnector.xPower = levelParams.xPower;
     }
 
     private void SetClassic() { 

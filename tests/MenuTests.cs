@@ -20,6 +20,11 @@ public class MenuTests {
 		levelParams.minSpawn = 2;
 		levelParams.maxSpawn = 7;
 		levelParams.time = 60;
+		levelParams.oneStar = 0.1f;
+		levelParams.twoStars = 0.2f;
+		levelParams.threeStars = 0.3f;
+		levelParams.powerMod = 1.2f;
+		levelParams.xPower = 0.4f;
 		levelParams.isBombOn = false;
 		levelParams.isChestOn = false;
 		levelParams.levelCoins = 100;
@@ -52,6 +57,11 @@ public class MenuTests {
 		Assert.Equal(60, LanguageDataConnector.timerMode);
 		Assert.Equal(2, LanguageDataConnector.minFruits);
 		Assert.Equal(7, LanguageDataConnector.maxFruits);
+		Assert.Equal(0.1f, LanguageDataConnector.oneStar);
+		Assert.Equal(0.2f, LanguageDataConnector.twoStars);
+		Assert.Equal(0.3f, LanguageDataConnector.threeStars);
+		Assert.Equal(1.2f, LanguageDataConnector.powerMod);
+		Assert.Equal(0.4f, LanguageDataConnector.xPower);
 		Assert.True(LanguageDataConnector.timerOn);
 		Assert.False(LanguageDataConnector.storyMode);
 		Assert.False(LanguageDataConnector.bombEnds);
