@@ -10,8 +10,8 @@ public class TouchControls : MonoBehaviour {
     public UILabel pointsLabel;
 
     private LineRenderer lineRenderer;
-	private float trial_alpha = 0;
-	private int i;
+	private float trailAlpha = 0;
+	private int vertexIndex;
 	private float lineTime = 0.5f;
 
 	// Use this for initialization
@@ -24,20 +24,18 @@ public class TouchControls : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Control ();
-        Color newCol1 = new Color(1, 1, 0, trial_alpha);
-        Color newCol2 = new Color(1, 0, 0, trial_alpha);
-        lineRenderer.SetColors(newCol1, newCol2);
+        lineRenderer.SetColors(new Color(1, 1, 0, trailAlpha), new Color(1, 0, 0, trailAlpha));
         // Starting from 1, the alpha reaches 0 about one second after input stops, and may end
         // slightly below 0.
-        if (trial_alpha > 0)
-            trial_alpha -= Time.deltaTime;
+        if (trailAlpha > 0)
+            trailAlpha -= Time.deltaTime;
         LanguageDataConnector.actualScore = points;
         pointsLabel.text = "Points: " + points.ToString();
 	}
 
 	void Control(){
 		if( Input.touchCount > 0 || Input.mousePresent){
-			trial_alpha = 1;
+			trailAlpha = 1;
             // With a mouse, the zone follows every frame unless paused; a touch moves it only when
             // it begins.
             if ((Application.isWebPlayer || Input.mousePresent) && !LanguageDataConnector.pause)
@@ -47,7 +45,7 @@ public class TouchControls : MonoBehaviour {
             else if (Input.touchCount > 0)
             {
                 Touch touch = Input.GetTouch(0);
-                trial_alpha = 1;
+                trailAlpha = 1;
                 if (touch.phase == TouchPhase.Began)
                     HandleMove();
                 else if (touch.phase == TouchPhase.Ended)
@@ -60,7 +58,7 @@ public class TouchControls : MonoBehaviour {
 		lineTime -= Time.deltaTime;
 		if (lineTime <= 0) {
 			lineRenderer.SetVertexCount(0);
-			i = 0;
+			vertexIndex = 0;
 			lineTime = 0.5f;
 		}
 	}
@@ -68,16 +66,15 @@ public class TouchControls : MonoBehaviour {
     void HandleMove()
     {
         StartCoroutine(PlaySfx());
-        var collider = pointer.GetComponent<BoxCollider>();
-        collider.enabled = true;
-        lineRenderer.SetVertexCount(i + 1);
+        pointer.GetComponent<BoxCollider>().enabled = true;
+        lineRenderer.SetVertexCount(vertexIndex + 1);
         // Z is the distance in front of the camera; with a z of 0, ScreenToWorldPoint would return
         // the camera's own position.
         Vector3 mousepos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
-        Vector3 mousepos2 = Camera.main.ScreenToWorldPoint(mousepos);
-        pointer.transform.localPosition = mousepos2;
-        lineRenderer.SetPosition(i, mousepos2);
-        i++;
+        Vector3 worldPos = Camera.main.ScreenToWorldPoint(mousepos);
+        pointer.transform.localPosition = worldPos;
+        lineRenderer.SetPosition(vertexIndex, worldPos);
+        vertexIndex++;
     }
 
     IEnumerator PlaySfx()
