@@ -49,18 +49,18 @@ public class LevelParams : MonoBehaviour {
 	/// kept in input order.
 	/// </summary>
 	public FruitClass[] getAvailable(FruitClass[] items) {
-		List<FruitClass> outV = new List<FruitClass>();
+		List<FruitClass> available = new List<FruitClass>();
 
 		foreach(FruitClass item in items) {
 			if(item.isAvailable) {
 				if(item.HP > 0) {
 					item.fruitPrefab.GetComponent<ItemToCutParams>().Life = item.HP;
 				}
-				outV.Add(item);
+				available.Add(item);
 			}
 		}
 
-		return outV.OrderBy(x => x.chance).ToArray();
+		return available.OrderBy(x => x.chance).ToArray();
 	}
 
 	public FruitClass[] getFruits() {
